@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Empty component with no fields or behaviour.
+/// </summary>
+[Serializable]
+public class Button_Turbo : MonoBehaviour
+{
+	public virtual void Main()
+	{
+	}
+	
+	public Button_Turbo() : base()
+	{
+	}
+}

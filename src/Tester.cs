@@ -1,0 +1,40 @@
+using UnityEngine;
+[System.Serializable]
+public class Tester : MonoBehaviour
+{
+	public bool add_money_small;
+	public bool add_money_big;
+	public bool resert_vars;
+
+	public Tester()
+	{
+	}
+	public virtual System.Collections.IEnumerator Start()
+	{
+		bool isOn = true;
+		// Each Inspector flag acts once, one second after start. The reset option clears every
+		// saved PlayerPrefs key.
+		yield return new WaitForSeconds(1);
+		if (resert_vars == isOn)
+		{
+			PlayerPrefs.DeleteAll();
+		}
+		if (add_money_small == isOn)
+		{
+			Controller.money += 60000;
+		}
+		if (add_money_big == isOn)
+		{
+			Controller.money += 8800000;
+		}
+		yield break;
+	}
+
+
+
+
+	public virtual void Main()
+	{
+	}
+
+}
