@@ -120,7 +120,7 @@ public class Controller : MonoBehaviour
 		{
 			level = 1;
 		}
-		money = PlayerPrefs.GetFloat("money");
+		money = PlayerPrefs.GetInt("money");
 	}
 
 	public virtual void Main()

@@ -136,12 +136,13 @@ public class Player : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Shows the restart table 1 s after the crash.
+	/// Stops play, as the finish does, and shows the restart table 1 s after the crash.
 	/// </summary>
 	public virtual System.Collections.IEnumerator Crash()
 	{
 		crashed = true;
 		speed = 0;
+		Controller.can_play = false;
 		Instantiate(audio_crash);
 		var effect_explode_clone = (GameObject) Instantiate(effect_explode);
 		effect_explode_clone.transform.position = transform.position;

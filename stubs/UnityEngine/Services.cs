@@ -87,7 +87,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Int and float values kept apart, in PlayerPrefs.txt beside the running program, rewritten on
+	/// Int values, kept with their type as Unity keeps each type apart, in PlayerPrefs.txt beside the running program, rewritten on
 	/// each change.
 	/// </summary>
 	public static class PlayerPrefs
@@ -118,11 +118,6 @@ namespace UnityEngine
 		public static int GetInt(string key)
 		{
 			return Values().TryGetValue(key, out var v) && v.type == "int" ? int.Parse(v.value) : 0;
-		}
-
-		public static float GetFloat(string key)
-		{
-			return Values().TryGetValue(key, out var v) && v.type == "float" ? float.Parse(v.value, System.Globalization.CultureInfo.InvariantCulture) : 0;
 		}
 
 		public static void SetInt(string key, int value)
