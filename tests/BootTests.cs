@@ -46,5 +46,8 @@ public class BootTests
 		Assert.Equal("ads: interstitial loaded", Play.Output.Trim().Split('\n')[1].Trim());
 		Play.Do("wait 2");
 		Assert.Contains("ads: interstitial loaded\nads: banner shown\nscene: Level_01\nads: banner shown\nsound: music_01\nads: interstitial shown\nads: interstitial loaded", Play.Output.Replace("\r", ""));
+		Object.Instantiate(Play.Find("Player").GetComponent<Player>().scoretable_restart);
+		Play.Do("wait 1.3");
+		Assert.EndsWith("ads: interstitial shown\nads: interstitial loaded\n", Play.Output.Replace("\r", ""));
 	}
 }
