@@ -41,9 +41,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Ends every object, kept or not, and every pending load, as a new run of the program.
+		/// Ends every object, kept or not, and every pending load, as a new run of the program (for the
+		/// tests).
 		/// </summary>
-		public static void Reset()
+		internal static void Reset()
 		{
 			foreach (var g in objects.ToArray())
 				Remove(g);

@@ -22,7 +22,7 @@ namespace UnityEngine
 
 	public struct Vector2
 	{
-		public float x, y;
+		public float x;
 	}
 
 	/// <summary>

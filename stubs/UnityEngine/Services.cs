@@ -24,7 +24,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Escape, Space, UpArrow, DownArrow }
 
-	public enum TouchPhase { Began, Moved }
+	public enum TouchPhase { Moved }
 
 	public struct Touch
 	{
