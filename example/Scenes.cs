@@ -293,6 +293,9 @@ public static class Scenes
 		switcher.player_02 = Make("Model_02", switcher.transform);
 		switcher.player_03 = Make("Model_03", switcher.transform);
 		switcher.player_04 = Make("Model_04", switcher.transform);
+		switcher.player_02.SetActive(false);
+		switcher.player_03.SetActive(false);
+		switcher.player_04.SetActive(false);
 		var statistic = Make("Statistic").AddComponent<Statistic>();
 		statistic.speed = Make("Speed_Bar", statistic.transform);
 		statistic.power = Make("Power_Bar", statistic.transform);

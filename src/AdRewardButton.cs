@@ -50,13 +50,6 @@ public class AdRewardButton : MonoBehaviour
 			Destroy(transform.parent.gameObject);
 	}
 	
-	public virtual void Update()
-	{
-		// The button's parent is removed once the count reaches 4.
-		if (can_show >= 4)
-			Destroy(transform.parent.gameObject);
-	}
-	
 	public virtual void Main()
 	{
 	}

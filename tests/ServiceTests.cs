@@ -27,8 +27,14 @@ public class ServiceTests
 	public void Rewarded_video_shows_three_times_a_run_then_its_panel_is_removed()
 	{
 		Table();
-		for (int i = 0; i < 3; i++)
-			Play.Do("click button_video Button_Video", "wait 1.1");
+		var money = Controller.money;
+		for (int i = 1; i <= 3; i++)
+		{
+			Play.Do("click button_video Button_Video", "wait 0.9");
+			Assert.True(Play.Find("Video_Panel"));
+			Play.Do("wait 0.2");
+			Assert.Equal(money + 5000 * i, Controller.money);
+		}
 		Assert.Equal(3, Play.Output.Split("ads: video shown").Length - 1);
 		Assert.False(Play.Find("Video_Panel"));
 		Object.Instantiate(Play.Find("Player").GetComponent<Player>().scoretable_restart);
