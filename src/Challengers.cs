@@ -79,8 +79,9 @@ public class Challengers : MonoBehaviour
 		{
 			// The first time this car is at or behind the player's z, the player's position number
 			// and the on-level count each drop by one. position_updated keeps this to once per
-			// car.
-			if (!(transform.position.z > player.transform.position.z) && !position_updated)
+			// car. It waits for Start to find the player, which a car spawned during play lacks on
+			// its first frame.
+			if (player != null && !(transform.position.z > player.transform.position.z) && !position_updated)
 			{
 				position_updated = true;
 				Position_Controller.position--;

@@ -127,6 +127,7 @@ public class RaceTests
 		var newest = Engine.objects.FindLast(g => g.name == "Challenger").transform.position;
 		Assert.InRange(newest.z - Play.Find("Player").transform.position.z, 158, 161);
 		Assert.Contains(newest.x, new[] { -9.94f, -4.83f, 0, 5.03f, 9.78f });
+		Assert.DoesNotContain("NullReferenceException", Play.Output);
 		Play.Do("wait 15");
 		Assert.Equal(3, Challenger_Creator.challengers_created);
 	}
