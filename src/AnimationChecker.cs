@@ -18,11 +18,10 @@ public class AnimationChecker : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator Check_Animation()
 	{
-		var doIt = true;
 		for (; ; )
 		{
 			if (transform.GetChild(0).GetComponent<Animation>())
-				if (Controller.can_play == doIt)
+				if (Controller.can_play)
 					transform.GetChild(0).GetComponent<Animation>().Play();
 				else
 					transform.GetChild(0).GetComponent<Animation>().Stop();

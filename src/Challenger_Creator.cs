@@ -44,7 +44,6 @@ public class Challenger_Creator : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator Create()
 	{
-		bool isOn = true;
 		for (; ; )
 		{
 			// The integer Range excludes its max, so this picks lanes 1 to 5, each with a fixed x.
@@ -86,7 +85,7 @@ public class Challenger_Creator : MonoBehaviour
 			}
 			// Spawns only while play is allowed, with fewer than 4 challengers on the level and
 			// fewer created than max_number_of_racers - 1.
-			if (Controller.can_play == isOn && challengers_on_level < 4 && challengers_created < max_number_of_racers - 1)
+			if (Controller.can_play && challengers_on_level < 4 && challengers_created < max_number_of_racers - 1)
 			{
 				// Picks an index from 0 to challenger_qty - 1, so challenger_qty must not exceed
 				// the array length.

@@ -11,9 +11,8 @@ public class Challenger_Wheels : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var doIt = true;
 		// Spins the wheel about its local X axis at 4000 degrees per second, only while play runs.
-		if (Controller.can_play == doIt)
+		if (Controller.can_play)
 			transform.Rotate(-4000 * Time.deltaTime, 0, 0);
 	}
 	

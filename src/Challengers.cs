@@ -39,12 +39,11 @@ public class Challengers : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var doIt = true;
 		// Accelerates at 7 per second up to speed_max. The last frame can overshoot slightly.
-		if (Controller.can_play == doIt && !(speed >= speed_max) && !crashed)
+		if (Controller.can_play && !(speed >= speed_max) && !crashed)
 			speed += 7 * Time.deltaTime;
 		// After the finish, the car brakes at 40 per second, is clamped at 0 and stops steering.
-		if (CheckPoint_Final.finished == doIt)
+		if (CheckPoint_Final.finished)
 		{
 			if (!(speed <= 0.01f))
 				speed -= 40 * Time.deltaTime;
@@ -56,7 +55,7 @@ public class Challengers : MonoBehaviour
 		// turbo is static, so one flag drives every challenger. turbo_speed ramps at 10 per second
 		// toward about 1.2 and never drops below 1. At speed 60 full turbo moves the car at about
 		// 72.
-		if (turbo == doIt && !(turbo_speed >= 1.2f))
+		if (turbo && !(turbo_speed >= 1.2f))
 			turbo_speed += 10 * Time.deltaTime;
 		if (!turbo && !(turbo_speed <= 1))
 			turbo_speed -= 10 * Time.deltaTime;
@@ -71,11 +70,11 @@ public class Challengers : MonoBehaviour
 
 		// can_crash grows 10 per second while playing and resets otherwise. The crash check needs
 		// it above 1, so about the first 0.1 s of play from standstill never counts as a crash.
-		if (Controller.can_play == doIt)
+		if (Controller.can_play)
 			can_crash += 10 * Time.deltaTime;
 		if (!Controller.can_play)
 			can_crash = 0;
-		if (Controller.can_play == doIt)
+		if (Controller.can_play)
 		{
 			// The first time this car is at or behind the player's z, the player's position number
 			// and the on-level count each drop by one. position_updated keeps this to once per

@@ -21,9 +21,8 @@ public class CheckPoint_Final : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)
 	{
-		var doIt = true;
 		// Clearing can_play here makes later trigger entries do nothing, so the finish runs once.
-		if (other.transform.tag == "Player" && Controller.can_play == doIt)
+		if (other.transform.tag == "Player" && Controller.can_play)
 		{
 			Controller.can_play = false;
 			finished = true;

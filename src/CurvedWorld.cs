@@ -73,9 +73,8 @@ public class CurvedWorld : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Change_Direction ()
 	{
-		var x = true;
 		for (;;) {
-			if(Controller.can_play == x){
+			if(Controller.can_play){
 				// The integer Random.Range excludes the upper bound, so the result is 1 or 2.
 				direction_horizontal = Random.Range(1,3);
 				direction_vertical = Random.Range(1,3);

@@ -11,14 +11,13 @@ public class Detectors : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay(Collider other)
 	{
-		var doIt = true;
 		if (other.transform.tag == "level")
 		{
 			float newPos;
 			Vector3 posAux;
 			float newNeg;
 			Vector3 posAux2;
-			if (FR == doIt)
+			if (FR)
 			{
 				newPos = transform.parent.eulerAngles.y - turn_speed * Time.deltaTime;
 				posAux = transform.parent.eulerAngles;
@@ -26,7 +25,7 @@ public class Detectors : MonoBehaviour
 				transform.parent.eulerAngles = posAux;
 			}
 
-			if (FL == doIt)
+			if (FL)
 			{
 				newNeg = transform.parent.eulerAngles.y + turn_speed * Time.deltaTime;
 				posAux2 = transform.parent.eulerAngles;

@@ -14,8 +14,7 @@ public class Level_Bonus : MonoBehaviour
 		
 	public virtual void Start ()
 	{
-		var x = true;
-		if(win == x){				
+		if(win){				
 			// 5000 on a win, 1000 otherwise.
 			level_bonus = 5000;
 		}

@@ -18,9 +18,8 @@ public class Loading : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start ()
 	{
-		var x = true;
 		yield return new WaitForSeconds(0.2f);
-		if(start == x){
+		if(start){
 			// Levels cycle through four scenes: level n loads Level_0((n - 1) % 4 + 1). For
 			// example, level 7 loads Level_03 and level 20 loads Level_04. A level outside 1..20
 			// loads nothing, and this object stays in the scene.
@@ -84,7 +83,7 @@ public class Loading : MonoBehaviour
 			if(Controller.level == 20)
 				Application.LoadLevel("Level_04");
 		}
-		if(restart == x){
+		if(restart){
 			// An object named "Ads" must exist, or Find returns null and SendMessage throws. A
 			// missing "Show" method is ignored.
 			yield return new WaitForSeconds(0.2f);
@@ -153,7 +152,7 @@ public class Loading : MonoBehaviour
 				Application.LoadLevel("Level_04");
 		}
 		// This branch also picks the track scene by level number, using the same table as start.
-		if(mainmenu == x){
+		if(mainmenu){
 			yield return new WaitForSeconds(0.2f);
 			GameObject.Find("Ads").SendMessage("Show", SendMessageOptions.DontRequireReceiver);
 			yield return new WaitForSeconds(0.1f);

@@ -27,7 +27,6 @@ public class Player : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var doIt = true;
 		var controller = GetComponent<CharacterController>();
 		float velocity;
 		var fingers = new Vector2();
@@ -35,7 +34,7 @@ public class Player : MonoBehaviour
 		// per second while moving, so Turbo's 10 lasts about 5 s. Without turbo, speed moves
 		// toward speed_max at 20 per second. Both maxima rise 0.04 per second, so after 100 s
 		// speed_max is 84.
-		if (Controller.can_play == doIt && !CheckPoint_Final.finished && !crashed)
+		if (Controller.can_play && !CheckPoint_Final.finished && !crashed)
 		{
 			if (!(turbo_qty <= 0) && !(speed >= speed_max_turbo) && !crashed)
 				speed += 40 * Time.deltaTime;
@@ -49,7 +48,7 @@ public class Player : MonoBehaviour
 			speed_max_turbo += 0.04f * Time.deltaTime;
 			if (!crashed)
 			{
-				if (mouse == doIt)
+				if (mouse)
 				{
 					// Mouse steering starts only after the button has been held past 0.1 s, since
 					// mouse_count climbs at 10 per second. After release, turn keeps its last
@@ -79,7 +78,7 @@ public class Player : MonoBehaviour
 				turn = 0;
 		}
 
-		if (CheckPoint_Final.finished == doIt)
+		if (CheckPoint_Final.finished)
 		{
 			if (!(speed <= 0.01f))
 				speed -= 40 * Time.deltaTime;
@@ -97,7 +96,7 @@ public class Player : MonoBehaviour
 		float newPos;
 		newPos = r.z = change;
 		player_object.transform.localRotation = r;
-		if (Controller.can_play == doIt)
+		if (Controller.can_play)
 			can_crash += 10 * Time.deltaTime;
 		if (!Controller.can_play)
 			can_crash = 0;
@@ -111,7 +110,7 @@ public class Player : MonoBehaviour
 
 		// Any height above 1 triggers Jump once. Jump only plays a sound and blocks retriggering
 		// for 1 s while play runs.
-		if (!(transform.position.y <= 1) && Controller.can_play == doIt && !CheckPoint_Final.finished && !crashed && !jumping)
+		if (!(transform.position.y <= 1) && Controller.can_play && !CheckPoint_Final.finished && !crashed && !jumping)
 		{
 			jumping = true;
 			StartCoroutine(Jump());
@@ -120,8 +119,7 @@ public class Player : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator Jump()
 	{
-		var doIt = true;
-		if (Controller.can_play == doIt)
+		if (Controller.can_play)
 		{
 			Instantiate(audio_jump);
 			yield return new WaitForSeconds(1);

@@ -24,7 +24,6 @@ public class ScoreTable : MonoBehaviour
 		
 	public virtual IEnumerator Start ()
 	{
-		var x = true;
 		// The 0.1 s wait lets Level_Bonus.Start set level_bonus before it is read here.
 		yield return new WaitForSeconds(0.1f);
 		Controller.money += Level_Bonus.level_bonus;
@@ -32,7 +31,7 @@ public class ScoreTable : MonoBehaviour
 		PlayerPrefs.SetInt("money", (int)Controller.money);
 		// "score" stores the level just played, before any increment.
 		PlayerPrefs.SetInt("score", Controller.level);
-		if(win == x){
+		if(win){
 			// Only a win advances the level. After a win, Restart also loads the incremented
 			// level.
 			Controller.level ++;

@@ -123,8 +123,7 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Close ()
 	{		
-		var x = true;
-		if(locked == x){
+		if(locked){
 			player_object = 1;
 		}
 				
@@ -215,7 +214,6 @@ public class Shop : MonoBehaviour
 	/// </summary>
 	public virtual void Update ()
 	{
-		var x = true;
 
 		//Player Object 01
 		if(player_object == 1 && player_object_01 == 1){
@@ -303,7 +301,7 @@ public class Shop : MonoBehaviour
 			canvas_item_b.SetActive(true);
 			canvas_item_c.SetActive(true);
 		}
-		if(locked == x){
+		if(locked){
 			button_buy.SetActive(true);
 			canvas_item_b.SetActive(false);
 			canvas_item_c.SetActive(false);

@@ -11,19 +11,18 @@ public class Tester : MonoBehaviour
 	}
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool isOn = true;
 		// Each Inspector flag acts once, one second after start. The reset option clears every
 		// saved PlayerPrefs key.
 		yield return new WaitForSeconds(1);
-		if (resert_vars == isOn)
+		if (resert_vars)
 		{
 			PlayerPrefs.DeleteAll();
 		}
-		if (add_money_small == isOn)
+		if (add_money_small)
 		{
 			Controller.money += 60000;
 		}
-		if (add_money_big == isOn)
+		if (add_money_big)
 		{
 			Controller.money += 8800000;
 		}

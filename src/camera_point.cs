@@ -19,13 +19,12 @@ public class camera_point : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		var doIt = true;
 		if (!Player.crashed)
 			speed = Player.speed;
 
 		// After a crash, the camera keeps gliding forward and slows at 60 per second to 0. From
 		// speed 80 it stops in about 1.3 s.
-		if (Player.crashed == doIt)
+		if (Player.crashed)
 		{
 			float newPos;
 			var posAux = transform.position;
