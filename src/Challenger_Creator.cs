@@ -36,10 +36,9 @@ public class Challenger_Creator : MonoBehaviour
 	public virtual void Update()
 	{
 		// Keeps the spawner 160 units ahead of the player, so every rival spawns that far ahead.
-		float z = player.transform.position.z + 160;
-		Vector3 vector = this.transform.position;
-		vector.z = z;
-		transform.position = vector;
+		Vector3 position = this.transform.position;
+		position.z = player.transform.position.z + 160;
+		transform.position = position;
 	}
 
 	public virtual System.Collections.IEnumerator Create()
@@ -47,41 +46,36 @@ public class Challenger_Creator : MonoBehaviour
 		for (; ; )
 		{
 			// The integer Range excludes its max, so this picks lanes 1 to 5, each with a fixed x.
-			int position = Random.Range(1, 6);
-			if (position == 1)
+			int lane = Random.Range(1, 6);
+			if (lane == 1)
 			{
-				float laneX = - 9.94f;
-				Vector3 vector2 = this.transform.position;
-				vector2.x = laneX;
-				transform.position = vector2;
+				Vector3 position = this.transform.position;
+				position.x = -9.94f;
+				transform.position = position;
 			}
-			if (position == 2)
+			if (lane == 2)
 			{
-				float laneX = - 4.83f;
-				Vector3 vector3 = this.transform.position;
-				vector3.x = laneX;
-				transform.position = vector3;
+				Vector3 position = this.transform.position;
+				position.x = -4.83f;
+				transform.position = position;
 			}
-			if (position == 3)
+			if (lane == 3)
 			{
-				int laneX = 0;
-				Vector3 vector4 = this.transform.position;
-				vector4.x = laneX;
-				transform.position = vector4;
+				Vector3 position = this.transform.position;
+				position.x = 0;
+				transform.position = position;
 			}
-			if (position == 4)
+			if (lane == 4)
 			{
-				float laneX = 5.03f;
-				Vector3 vector5 = this.transform.position;
-				vector5.x = laneX;
-				transform.position = vector5;
+				Vector3 position = this.transform.position;
+				position.x = 5.03f;
+				transform.position = position;
 			}
-			if (position == 5)
+			if (lane == 5)
 			{
-				float laneX = 9.78f;
-				Vector3 vector6 = this.transform.position;
-				vector6.x = laneX;
-				transform.position = vector6;
+				Vector3 position = this.transform.position;
+				position.x = 9.78f;
+				transform.position = position;
 			}
 			// Spawns only while play is allowed, with fewer than 4 challengers on the level and
 			// fewer created than max_number_of_racers - 1.
@@ -90,14 +84,10 @@ public class Challenger_Creator : MonoBehaviour
 				// Picks an index from 0 to challenger_qty - 1, so challenger_qty must not exceed
 				// the array length.
 				GameObject challenger_obj = (GameObject)UnityEngine.Object.Instantiate(challenger[Random.Range(0, challenger_qty)]);
-				float spawnX = this.transform.position.x;
-				Vector3 vector7 = challenger_obj.transform.position;
-				vector7.x = spawnX;
-				challenger_obj.transform.position = vector7;
-				float spawnZ = this.transform.position.z;
-				Vector3 vector8 = challenger_obj.transform.position;
-				vector8.z = spawnZ;
-				challenger_obj.transform.position = vector8;
+				Vector3 position = challenger_obj.transform.position;
+				position.x = this.transform.position.x;
+				position.z = this.transform.position.z;
+				challenger_obj.transform.position = position;
 			}
 			// One lane pick and spawn attempt every 5 seconds, with no end.
 			yield return new WaitForSeconds(5);

@@ -13,10 +13,9 @@ public class CheckPoint_Final : MonoBehaviour
 		// The checkpoint z is 2000 + 300 × level, so level 4 puts it at 3200. This replaces the
 		// constructor's 200 and resets the shared finished flag.
 		variation = Controller.level * 300;
-		var new_pos = 2000 + variation;
-		var posAux = transform.position;
-		posAux.z = new_pos;
-		transform.position = posAux;
+		var position = transform.position;
+		position.z = 2000 + variation;
+		transform.position = position;
 	}
 	
 	public virtual System.Collections.IEnumerator OnTriggerEnter(Collider other)

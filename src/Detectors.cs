@@ -13,24 +13,18 @@ public class Detectors : MonoBehaviour
 	{
 		if (other.transform.tag == "level")
 		{
-			float newPos;
-			Vector3 posAux;
-			float newNeg;
-			Vector3 posAux2;
 			if (FR)
 			{
-				newPos = transform.parent.eulerAngles.y - turn_speed * Time.deltaTime;
-				posAux = transform.parent.eulerAngles;
-				posAux.y = newPos;
-				transform.parent.eulerAngles = posAux;
+				var angles = transform.parent.eulerAngles;
+				angles.y = transform.parent.eulerAngles.y - turn_speed * Time.deltaTime;
+				transform.parent.eulerAngles = angles;
 			}
 
 			if (FL)
 			{
-				newNeg = transform.parent.eulerAngles.y + turn_speed * Time.deltaTime;
-				posAux2 = transform.parent.eulerAngles;
-				posAux2.y = newNeg;
-				transform.parent.eulerAngles = posAux2;
+				var angles = transform.parent.eulerAngles;
+				angles.y = transform.parent.eulerAngles.y + turn_speed * Time.deltaTime;
+				transform.parent.eulerAngles = angles;
 			}
 		}
 	}

@@ -28,7 +28,7 @@ public class Player : MonoBehaviour
 	public virtual void Update()
 	{
 		var controller = GetComponent<CharacterController>();
-		float velocity;
+		float mouse_turn;
 		var fingers = new Vector2();
 		// With turbo, speed climbs at 40 per second to speed_max_turbo, and turbo_qty drains at 2
 		// per second while moving, so Turbo's 10 lasts about 5 s. Without turbo, speed moves
@@ -55,8 +55,8 @@ public class Player : MonoBehaviour
 					// value.
 					if (!(mouse_count <= 1f))
 					{
-						velocity = Input.GetAxis("Mouse X") * 3;
-						turn = Mathf.Lerp(turn, velocity, Time.deltaTime * 5);
+						mouse_turn = Input.GetAxis("Mouse X") * 3;
+						turn = Mathf.Lerp(turn, mouse_turn, Time.deltaTime * 5);
 					}
 
 					if (Input.GetMouseButton(0))
@@ -87,14 +87,13 @@ public class Player : MonoBehaviour
 			move_horizontal = 0;
 		}
 
-		var velocity2 = new Vector3(turn * 10, -gravity, speed);
-		controller.Move(velocity2 * Time.deltaTime);
+		var velocity = new Vector3(turn * 10, -gravity, speed);
+		controller.Move(velocity * Time.deltaTime);
 		// Writes -turn/20 straight into the quaternion's z component to tilt the model, not an
 		// angle.
 		var change = -turn / 20;
 		Quaternion r = player_object.transform.localRotation;
-		float newPos;
-		newPos = r.z = change;
+		r.z = change;
 		player_object.transform.localRotation = r;
 		if (Controller.can_play)
 			can_crash += 10 * Time.deltaTime;

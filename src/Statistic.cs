@@ -15,58 +15,50 @@ public class Statistic : MonoBehaviour
 		// Vehicle 1 gets speed 0.5 and power 0.3, and vehicle 4 gets 0.64 and 0.7. For 5 and 6 the
 		// bars keep their last scale.
 		if(Shop.player_object == 1){
-			var x = 0.5f;
 			var scale = speed.transform.localScale;
-			scale.x = x;
+			scale.x = 0.5f;
 			speed.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 1){
-			var x_01 = 0.3f;
 			var scale = power.transform.localScale;
-			scale.x = x_01;
+			scale.x = 0.3f;
 			power.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 2){
-			var x_02 = 0.52f;
 			var scale = speed.transform.localScale;
-			scale.x = x_02;
+			scale.x = 0.52f;
 			speed.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 2){
-			var x_03 = 0.34f;
 			var scale = power.transform.localScale;
-			scale.x = x_03;
+			scale.x = 0.34f;
 			power.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 3){
-			var x_04 = 0.56f;
 			var scale = speed.transform.localScale;
-			scale.x = x_04;
+			scale.x = 0.56f;
 			speed.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 3){
-			var x_05 = 0.55f;
 			var scale = power.transform.localScale;
-			scale.x = x_05;
+			scale.x = 0.55f;
 			power.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 4){
-			var x_06 = 0.64f;
 			var scale = speed.transform.localScale;
-			scale.x = x_06;
+			scale.x = 0.64f;
 			speed.transform.localScale = scale;
 		}
 		
 		if(Shop.player_object == 4){
-			var x_07 = 0.7f;
 			var scale = power.transform.localScale;
-			scale.x = x_07;
+			scale.x = 0.7f;
 			power.transform.localScale = scale;
 		}
 	}

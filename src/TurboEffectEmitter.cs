@@ -22,13 +22,11 @@ public class TurboEffectEmitter : MonoBehaviour
 			{
 				var effect_clone = (GameObject) Instantiate(effect);
 				effect_clone.transform.position = transform.position;
-				float x = transform.rotation.y;
-				Quaternion y = effect_clone.transform.rotation;
-				float newPos;
+				Quaternion rotation = effect_clone.transform.rotation;
 				// Copies only the raw y component of the rotation quaternion, not an angle. The
 				// other components stay as the prefab has them.
-				newPos = y.y = x;
-				effect_clone.transform.rotation = y;
+				rotation.y = transform.rotation.y;
+				effect_clone.transform.rotation = rotation;
 				effect_clone.transform.parent = transform;
 			}
 		}

@@ -39,17 +39,10 @@ public class Vehicle_Creator_Set : MonoBehaviour
 		{
 			// The int Range excludes object_qty, so object_qty must not exceed the array length.
 			var cloned = (GameObject) Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
-			float new_x;
-			var posAux = cloned.transform.position;
-			float new_z;
-			Vector3 posAux2;
-			new_x = transform.position.x;
-			posAux.x = new_x;
-			cloned.transform.position = posAux;
-			new_z = transform.position.z;
-			posAux2 = cloned.transform.position;
-			posAux2.z = new_z;
-			cloned.transform.position = posAux2;
+			var position = cloned.transform.position;
+			position.x = transform.position.x;
+			position.z = transform.position.z;
+			cloned.transform.position = position;
 		}
 	}
 	

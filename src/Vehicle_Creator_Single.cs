@@ -21,17 +21,10 @@ public class Vehicle_Creator_Single : MonoBehaviour
 	{
 		// Picks an index from 0 to object_qty - 1, so object_qty must not exceed the array length.
 		var cloned = (GameObject) Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
-		float new_x;
-		var posAux = cloned.transform.position;
-		float new_z;
-		Vector3 posAux2;
-		new_x = transform.position.x;
-		posAux.x = new_x;
-		cloned.transform.position = posAux;
-		new_z = transform.position.z;
-		posAux2 = cloned.transform.position;
-		posAux2.z = new_z;
-		cloned.transform.position = posAux2;
+				var position = cloned.transform.position;
+		position.x = transform.position.x;
+		position.z = transform.position.z;
+		cloned.transform.position = position;
 	}
 	
 	public virtual void Main()

@@ -26,11 +26,9 @@ public class camera_point : MonoBehaviour
 		// speed 80 it stops in about 1.3 s.
 		if (Player.crashed)
 		{
-			float newPos;
-			var posAux = transform.position;
-			newPos = transform.position.z + speed * Time.deltaTime;
-			posAux.z = newPos;
-			transform.position = posAux;
+			var position = transform.position;
+			position.z = transform.position.z + speed * Time.deltaTime;
+			transform.position = position;
 			if (!(speed <= 0))
 				speed -= 60 * Time.deltaTime;
 			if (!(speed >= 0))
