@@ -49,8 +49,4 @@ public class AdRewardButton : MonoBehaviour
 		if (can_show >= 4)
 			Destroy(transform.parent.gameObject);
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

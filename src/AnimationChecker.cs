@@ -29,8 +29,4 @@ public class AnimationChecker : MonoBehaviour
 			yield return new WaitForSeconds(0.02f);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -8,10 +8,6 @@ using UnityEngine.UI;
 [Serializable]
 public class Button_Turbo : MonoBehaviour
 {
-	public virtual void Main()
-	{
-	}
-	
 	public Button_Turbo() : base()
 	{
 	}

@@ -96,9 +96,5 @@ public class Challenger_Creator : MonoBehaviour
 
 
 
-	public virtual void Main()
-	{
-	}
-
 
 }

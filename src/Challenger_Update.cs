@@ -54,10 +54,6 @@ public class Challenger_Update : MonoBehaviour
 			Instantiate(challenger_10);
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Challenger_Update() : base()
 	{
 	}

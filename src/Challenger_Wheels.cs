@@ -16,10 +16,6 @@ public class Challenger_Wheels : MonoBehaviour
 			transform.Rotate(-4000 * Time.deltaTime, 0, 0);
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Challenger_Wheels() : base()
 	{
 	}

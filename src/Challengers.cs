@@ -124,10 +124,6 @@ public class Challengers : MonoBehaviour
 		turbo = false;
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Challengers() : base()
 	{
 		speed_max = 70f;

@@ -19,8 +19,4 @@ public class ChartBoost_Load : MonoBehaviour
 		yield break;
 	}
 
-	public virtual void Main()
-	{
-	}
-
 }

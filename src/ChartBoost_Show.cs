@@ -15,8 +15,4 @@ public class ChartBoost_Show : MonoBehaviour
 		yield break;
 	}
 
-	public virtual void Main()
-	{
-	}
-
 }

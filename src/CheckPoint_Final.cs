@@ -36,10 +36,6 @@ public class CheckPoint_Final : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public CheckPoint_Final() : base()
 	{
 		variation = 200;

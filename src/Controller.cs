@@ -123,8 +123,4 @@ public class Controller : MonoBehaviour
 		money = PlayerPrefs.GetInt("money");
 	}
 
-	public virtual void Main()
-	{
-	}
-
 }

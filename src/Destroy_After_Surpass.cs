@@ -23,8 +23,5 @@ public class Destroy_After_Surpass : MonoBehaviour
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -29,10 +29,6 @@ public class Detectors : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Detectors() : base()
 	{
 		turn_speed = 600;

@@ -9,9 +9,6 @@ public class GamePlay_Controller : MonoBehaviour
 	public GamePlay_Controller()
 	{
 	}
-	public virtual void Main()
-	{
-	}
 
 
 }

@@ -10,8 +10,4 @@ public class Level : MonoBehaviour
         // Read once at Start, so later level changes are not shown.
         GetComponent<Text>().text = "Level: " + Controller.level.ToString();
     }
-
-    public virtual void Main()
-    {
-    }
 }

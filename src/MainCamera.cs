@@ -22,9 +22,6 @@ public class MainCamera : MonoBehaviour
 			}
 		}
 	}
-	public virtual void Main()
-	{
-	}
 
 
 }

@@ -10,8 +10,4 @@ public class Money : MonoBehaviour
         // Refreshed every frame; "f0" drops decimals by rounding, e.g. 1234.7 shows "1235".
         GetComponent<Text>().text = Controller.money.ToString("f0");
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -23,8 +23,5 @@ public class ParticleScale : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -147,10 +147,6 @@ public class Player : MonoBehaviour
 		Instantiate(scoretable_restart);
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Player() : base()
 	{
 		speed_max = 80f;

@@ -18,8 +18,4 @@ public class Position : MonoBehaviour
         if (Position_Controller.position > 3)
             GetComponent<Text>().text = Position_Controller.position.ToString() + "th";
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -73,8 +73,5 @@ public class Raycast : MonoBehaviour
 			changeCooldown = 0.1f;
 		}
 	}
-	public virtual void Main()
-	{
-	}
 
 }

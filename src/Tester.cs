@@ -32,8 +32,4 @@ public class Tester : MonoBehaviour
 
 
 
-	public virtual void Main()
-	{
-	}
-
 }

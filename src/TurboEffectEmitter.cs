@@ -32,10 +32,6 @@ public class TurboEffectEmitter : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public TurboEffectEmitter() : base()
 	{
 	}

@@ -46,10 +46,6 @@ public class Vehicle_Creator_Set : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Vehicle_Creator_Set() : base()
 	{
 		player_speed = 0.1f;

@@ -27,10 +27,6 @@ public class Vehicle_Creator_Single : MonoBehaviour
 		cloned.transform.position = position;
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Vehicle_Creator_Single() : base()
 	{
 		object_qty = 1;

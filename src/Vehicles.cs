@@ -39,10 +39,6 @@ public class Vehicles : MonoBehaviour
 		speed = 0;
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Vehicles() : base()
 	{
 		speed_max = 70f;

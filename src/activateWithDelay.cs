@@ -20,8 +20,5 @@ public class activateWithDelay : MonoBehaviour
 			activateThis.SetActiveRecursively(true);
 		}
 	}
-	public virtual void Main()
-	{
-	}
 
 }

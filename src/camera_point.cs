@@ -36,10 +36,6 @@ public class camera_point : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public camera_point() : base()
 	{
 	}

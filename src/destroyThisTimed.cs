@@ -16,8 +16,5 @@ public class destroyThisTimed : MonoBehaviour
 	public virtual void Update()
 	{
 	}
-	public virtual void Main()
-	{
-	}
 
 }

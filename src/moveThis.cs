@@ -15,8 +15,5 @@ public class moveThis : MonoBehaviour
 		// Speeds are units per second along local axes. The default moves up 1 unit per second.
 		this.transform.Translate(new Vector3(translationSpeedX, translationSpeedY, translationSpeedZ) * Time.deltaTime);
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -75,8 +75,5 @@ public class moveThisAdvanced : MonoBehaviour
 		gravityAdd += gravity * Time.deltaTime;
 		this.transform.Translate(new Vector3(0, gravityAdd, 0) * Time.deltaTime, Space.World);
 	}
-	public virtual void Main()
-	{
-	}
 
 }

@@ -18,8 +18,5 @@ public class rotateThis : MonoBehaviour
 	{
 		this.transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
 	}
-	public virtual void Main()
-	{
-	}
 
 }

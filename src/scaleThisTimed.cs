@@ -34,8 +34,5 @@ public class scaleThisTimed : MonoBehaviour
 			factor = Mathf.Lerp(scale, 1, (t - scaleUpTime - remainScaled) / scaleDownTime);
 		transform.localScale = startScale * factor;
 	}
-	public virtual void Main()
-	{
-	}
 
 }
