@@ -83,7 +83,7 @@ public class Challenger_Creator : MonoBehaviour
 			{
 				// Picks an index from 0 to challenger_qty - 1, so challenger_qty must not exceed
 				// the array length.
-				GameObject challenger_obj = (GameObject)UnityEngine.Object.Instantiate(challenger[Random.Range(0, challenger_qty)]);
+				GameObject challenger_obj = UnityEngine.Object.Instantiate(challenger[Random.Range(0, challenger_qty)]);
 				Vector3 position = challenger_obj.transform.position;
 				position.x = this.transform.position.x;
 				position.z = this.transform.position.z;

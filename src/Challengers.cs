@@ -105,10 +105,10 @@ public class Challengers : MonoBehaviour
 		print("Challenger Crashed");
 		crashed = true;
 		speed = 0;
-		var effect_explode_clone = (GameObject) Instantiate(effect_explode);
+		var effect_explode_clone = Instantiate(effect_explode);
 		effect_explode_clone.transform.position = transform.position;
 		effect_explode_clone.transform.parent = transform;
-		var effect_fire_clone = (GameObject) Instantiate(effect_fire);
+		var effect_fire_clone = Instantiate(effect_fire);
 		effect_fire_clone.transform.position = transform.position;
 		effect_fire_clone.transform.parent = transform;
 	}

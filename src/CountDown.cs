@@ -17,19 +17,19 @@ public class CountDown : MonoBehaviour {
 	 /// </summary>
 	 IEnumerator  Start (){
 
-		GameObject three_clone = Instantiate(three) as GameObject;
+		GameObject three_clone = Instantiate(three);
 		yield return new WaitForSeconds(1f);
 		Destroy(three_clone.gameObject);
 
-		GameObject two_clone = Instantiate(two) as GameObject;
+		GameObject two_clone = Instantiate(two);
 		yield return new WaitForSeconds(1f);
 		Destroy(two_clone.gameObject);
 
-		GameObject one_clone = Instantiate(one) as GameObject;
+		GameObject one_clone = Instantiate(one);
 		yield return new WaitForSeconds(1f);
 		Destroy(one_clone.gameObject);
 
-		GameObject go_clone = Instantiate(go) as GameObject;
+		GameObject go_clone = Instantiate(go);
 
 		yield return new WaitForSeconds(0.6f);
 		Instantiate(buttons);

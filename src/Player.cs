@@ -141,7 +141,7 @@ public class Player : MonoBehaviour
 		speed = 0;
 		Controller.can_play = false;
 		Instantiate(audio_crash);
-		var effect_explode_clone = (GameObject) Instantiate(effect_explode);
+		var effect_explode_clone = Instantiate(effect_explode);
 		effect_explode_clone.transform.position = transform.position;
 		yield return new WaitForSeconds(1);
 		Instantiate(scoretable_restart);

@@ -20,7 +20,7 @@ public class TurboEffectEmitter : MonoBehaviour
 			yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.3f));
 			if (!(Player.turbo_qty <= 0))
 			{
-				var effect_clone = (GameObject) Instantiate(effect);
+				var effect_clone = Instantiate(effect);
 				effect_clone.transform.position = transform.position;
 				Quaternion rotation = effect_clone.transform.rotation;
 				// Copies only the raw y component of the rotation quaternion, not an angle. The

@@ -38,7 +38,7 @@ public class Vehicle_Creator_Set : MonoBehaviour
 		if (!(player_speed <= 40))
 		{
 			// The int Range excludes object_qty, so object_qty must not exceed the array length.
-			var cloned = (GameObject) Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
+			var cloned = Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
 			var position = cloned.transform.position;
 			position.x = transform.position.x;
 			position.z = transform.position.z;

@@ -20,7 +20,7 @@ public class Vehicle_Creator_Single : MonoBehaviour
 	public virtual void Create()
 	{
 		// Picks an index from 0 to object_qty - 1, so object_qty must not exceed the array length.
-		var cloned = (GameObject) Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
+		var cloned = Instantiate(@object[UnityEngine.Random.Range(0, object_qty)]);
 				var position = cloned.transform.position;
 		position.x = transform.position.x;
 		position.z = transform.position.z;

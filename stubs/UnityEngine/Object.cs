@@ -12,9 +12,9 @@ namespace UnityEngine
 
 		public virtual string name { get; set; }
 
-		public static Object Instantiate(Object original)
+		public static T Instantiate<T>(T original) where T : Object
 		{
-			return Engine.Clone((GameObject)original);
+			return (T)(Object)Engine.Clone((GameObject)(Object)original);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
