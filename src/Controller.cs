@@ -20,8 +20,7 @@ public class Controller : MonoBehaviour
 	{
 		Screen.SetResolution(854, 480, true);
 		UnityEngine.Object.DontDestroyOnLoad(transform.gameObject);
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen awake.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GetInt();
 		yield return new WaitForSeconds(2);
 		GameObject.Find("Ads").SendMessage("Banner_Show", SendMessageOptions.DontRequireReceiver);

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine's services: Time, Input, Application, Screen, PlayerPrefs and
-// WaitForSeconds, with only what the game's scripts and the example use. What a player would see is
-// printed: `url: ...` on OpenURL, `quit` on Quit.
+// Stand-in for the Unity engine's services: Time, Input, Application, Screen, SleepTimeout,
+// PlayerPrefs and WaitForSeconds, with only what the game's scripts and the example use. What a player
+// would see is printed: `url: ...` on OpenURL, `quit` on Quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,6 +71,11 @@ namespace UnityEngine
 			Console.WriteLine("quit");
 			Engine.quit = true;
 		}
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class Screen
