@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 [System.Serializable]
 public class Controller : MonoBehaviour
 {
