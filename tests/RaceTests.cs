@@ -150,7 +150,7 @@ public class RaceTests
 		foreach (var (position, text) in new[] { (1, "1st"), (2, "2nd"), (3, "3rd"), (4, "4th") })
 		{
 			Position_Controller.position = position;
-			var clone = (GameObject)Object.Instantiate(table);
+			var clone = Object.Instantiate(table);
 			Play.Do("wait 0.02");
 			Assert.Equal(text, Play.Find("Position_Text").GetComponent<UnityEngine.UI.Text>().text);
 			Object.Destroy(clone);
